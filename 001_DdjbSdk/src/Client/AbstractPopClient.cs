@@ -1,0 +1,17 @@
+using DdjbSdk.Request;
+using DdjbSdk.Response;
+using Newtonsoft.Json;
+
+namespace DdjbSdk.Client
+{
+    public abstract class AbstractPopClient
+    {
+        protected string clientSecret;
+        protected string clientId;
+        /// <summary>
+        /// This is the default router endpoint. It is protected, so derived clients can replace it.
+        /// </summary>
+        protected string apiServerUrl = "https://gw-api.pinduoduo.com/api/router";
+
+    }
+}

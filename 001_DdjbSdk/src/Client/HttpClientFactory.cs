@@ -1,0 +1,6 @@
+namespace DdjbSdk.Client
+{
+    public class HttpClientFactory
+    {
+    }
+}
