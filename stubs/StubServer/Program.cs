@@ -64,16 +64,25 @@ namespace StubServer
             int status = 200;
             lock (Messages)
             {
-                switch (request.Url.AbsolutePath)
+                try
                 {
-                    case "/api/router": answer = Router(ParseForm(body)).ToString(Formatting.None); break;
-                    case "/oauth/token": answer = Token(JObject.Parse(body)).ToString(Formatting.None); break;
-                    case "/highapi.php": answer = Coupon(ParseForm(body)).ToString(Formatting.None); break;
-                    case "/api/TaobaoRebate/": answer = Rebate(request.QueryString, ref status); break;
-                    case "/getLogInfo.htm": answer = LogInfo(request); contentType = "application/javascript; charset=utf-8"; break;
-                    case "/robot/send": answer = Robot("DingTalk", body); break;
-                    case "/cgi-bin/webhook/send": answer = Robot("WeChatWork", body); break;
-                    default: answer = "not found"; status = 404; contentType = "text/plain"; break;
+                    switch (request.Url.AbsolutePath)
+                    {
+                        case "/api/router": answer = Router(ParseForm(body)).ToString(Formatting.None); break;
+                        case "/oauth/token": answer = Token(JObject.Parse(body)).ToString(Formatting.None); break;
+                        case "/highapi.php": answer = Coupon(ParseForm(body)).ToString(Formatting.None); break;
+                        case "/api/TaobaoRebate/": answer = Rebate(request.QueryString, ref status); break;
+                        case "/getLogInfo.htm": answer = LogInfo(request); contentType = "application/javascript; charset=utf-8"; break;
+                        case "/robot/send": answer = Robot("DingTalk", body); break;
+                        case "/cgi-bin/webhook/send": answer = Robot("WeChatWork", body); break;
+                        default: answer = "not found"; status = 404; contentType = "text/plain"; break;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    answer = ex.Message;
+                    status = 500;
+                    contentType = "text/plain";
                 }
             }
             Console.WriteLine("{0} {1} -> {2}", request.HttpMethod, request.Url.PathAndQuery, status);

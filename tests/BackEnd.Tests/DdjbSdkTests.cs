@@ -54,6 +54,87 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GoodsDetailGivesTheGoods()
+        {
+            var response = client.SyncInvoke(new PddDdkGoodsDetailRequest { GoodsIdList = 1004 });
+
+            Assert.Equal("纯棉T恤", response.GoodsDetailResponse.GoodsDetails.Single().GoodsName);
+        }
+
+        [Fact]
+        public void GoodsBasicInfoGivesEachGoods()
+        {
+            var response = client.SyncInvoke(new PddDdkGoodsBasicInfoGetRequest { GoodsIdList = new List<long> { 1001, 1003 } });
+
+            Assert.Equal(new long[] { 1001, 1003 }, response.GoodsBasicDetailResponse.List.Select(g => g.GoodsId));
+        }
+
+        [Fact]
+        public void PromotionLinkCarriesGoodsPidAndParametersAndWeAppInfoOnlyWhenAsked()
+        {
+            var plain = client.SyncInvoke(new PddDdkGoodsPromotionUrlGenerateRequest { PId = "9001_100", GoodsId = "1001,1002", CustomParameters = "{\"uid\":\"7\"}" });
+            var weApp = client.SyncInvoke(new PddDdkGoodsPromotionUrlGenerateRequest { PId = "9001_100", GoodsId = "1001", GenerateWeApp = true });
+
+            var links = plain.GoodsPromotionUrlGenerateResponse.GoodsPromotionUrlList;
+            Assert.Equal(2, links.Count);
+            Assert.Contains("goods_id=1002&pid=9001_100&customParameters=%7b%22uid%22%3a%227%22%7d", links[1].Url);
+            Assert.Null(links[0].WeAppInfo);
+            Assert.Equal("红富士苹果 5斤", weApp.GoodsPromotionUrlGenerateResponse.GoodsPromotionUrlList[0].WeAppInfo.Title);
+        }
+
+        [Fact]
+        public void LinkConversionGivesALinkForTheClientsPidAndAnErrorForAnUnknownPid()
+        {
+            var converted = client.SyncInvoke(new PddDdkGoodsZsUnitUrlGenRequest { Pid = "9001_101", SourceUrl = "https://mobile.yangkeduo.com/goods.html?goods_id=1003" });
+            var unknownPid = client.SyncInvoke(new PddDdkGoodsZsUnitUrlGenRequest { Pid = "1_1", SourceUrl = "https://mobile.yangkeduo.com/goods.html?goods_id=1003" });
+
+            Assert.Contains("goods_id=1003&pid=9001_101", converted.GoodsZsUnitGenerateResponse.Url);
+            Assert.True(unknownPid.IsError);
+            Assert.Null(unknownPid.GoodsZsUnitGenerateResponse);
+        }
+
+        [Fact]
+        public void RedPacketLinkIsMadeForThePid()
+        {
+            var response = client.SyncInvoke(new PddDdkRpPromUrlGenerateRequest { Pid = "9001_102", ChannelType = 1 });
+
+            Assert.Contains("pid=9001_102&channel_type=1", response.RpPromotionUrlGenerateResponse.UrlList.Single().Url);
+        }
+
+        [Fact]
+        public void CodeGivesATokenThatListsThePromotionPositions()
+        {
+            AccessTokenResponse token = client.GetAccessToken("code-from-redirect");
+
+            var response = client.SyncInvoke(new PddDdkGoodsPidQueryRequest { AccessToken = token.AccessToken, PageSize = 2 });
+
+            Assert.Equal("9001", token.OwnerId);
+            Assert.Equal(3, response.PIdQueryResponse.TotalCount);
+            Assert.Equal(new[] { "9001_100", "9001_101" }, response.PIdQueryResponse.PIdList.Select(p => p.PId));
+        }
+
+        [Fact]
+        public void RefreshTokenGivesANewTokenThatTheRouterAccepts()
+        {
+            AccessTokenResponse first = client.GetAccessToken("another-code");
+
+            AccessTokenResponse refreshed = client.RefreshAccessToken(first.RefreshToken);
+            var response = client.SyncInvoke(new PddDdkGoodsPidQueryRequest { AccessToken = refreshed.AccessToken });
+
+            Assert.NotEqual(first.AccessToken, refreshed.AccessToken);
+            Assert.False(response.IsError);
+            Assert.True(client.RefreshAccessToken("never-given").IsError);
+        }
+
+        [Fact]
+        public void PromotionPositionsNeedAGivenToken()
+        {
+            Assert.True(client.SyncInvoke(new PddDdkGoodsPidQueryRequest()).IsError);
+            Assert.True(client.SyncInvoke(new PddDdkGoodsPidQueryRequest { AccessToken = "made-up" }).IsError);
+            Assert.True(client.GetAccessToken("").IsError);
+        }
+
+        [Fact]
         public void WrongSecretGivesErrorAndTellsTheLogger()
         {
             var logger = new RecordingLogger();
