@@ -14,7 +14,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
-using System.Web;
 
 namespace StubServer
 {
@@ -101,9 +100,14 @@ namespace StubServer
             {
                 int eq = pair.IndexOf('=');
                 string key = eq < 0 ? pair : pair.Substring(0, eq);
-                form[HttpUtility.UrlDecode(key)] = eq < 0 ? "" : HttpUtility.UrlDecode(pair.Substring(eq + 1));
+                form[Decode(key)] = eq < 0 ? "" : Decode(pair.Substring(eq + 1));
             }
             return form;
+        }
+
+        private static string Decode(string text)
+        {
+            return Uri.UnescapeDataString(text.Replace('+', ' '));
         }
 
         private static string Get(Dictionary<string, string> form, string key)
@@ -194,7 +198,7 @@ namespace StubServer
                     string channel = Get(form, "channel_type") ?? "";
                     return Wrap("rp_promotion_url_generate_response", new JObject
                     {
-                        ["url_list"] = new JArray(pidList.Select(p => Links(string.Format("duo_red_packet.html?pid={0}&channel_type={1}&customParameters={2}", p, channel, HttpUtility.UrlEncode(Get(form, "custom_parameters"))))))
+                        ["url_list"] = new JArray(pidList.Select(p => Links(string.Format("duo_red_packet.html?pid={0}&channel_type={1}&customParameters={2}", p, channel, Uri.EscapeDataString(Get(form, "custom_parameters") ?? "")))))
                     });
                 case "pdd.ddk.oauth.goods.pid.query":
                     string owner;
@@ -262,14 +266,14 @@ namespace StubServer
             {
                 ["url"] = "https://mobile.yangkeduo.com/" + path,
                 ["short_url"] = "https://p.pinduoduo.com/s/" + Md5Upper(path).Substring(0, 8),
-                ["mobile_url"] = "https://mobile.yangkeduo.com/app.html?launch_url=" + HttpUtility.UrlEncode(path),
+                ["mobile_url"] = "https://mobile.yangkeduo.com/app.html?launch_url=" + Uri.EscapeDataString(path),
                 ["mobile_short_url"] = "https://p.pinduoduo.com/m/" + Md5Upper(path).Substring(0, 8)
             };
         }
 
         private static JObject PromotionLink(JToken goods, string pid, string customParameters, bool weApp)
         {
-            string path = string.Format("duo_coupon_landing.html?goods_id={0}&pid={1}&customParameters={2}", goods["goods_id"], pid, HttpUtility.UrlEncode(customParameters));
+            string path = string.Format("duo_coupon_landing.html?goods_id={0}&pid={1}&customParameters={2}", goods["goods_id"], pid, Uri.EscapeDataString(customParameters ?? ""));
             JObject link = Links(path);
             if (weApp)
             {
@@ -340,7 +344,7 @@ namespace StubServer
         {
             if (!string.IsNullOrEmpty(query["outid"]))
             {
-                return JsonConvert.SerializeObject("https://detail.1688.com/offer/" + HttpUtility.UrlEncode(query["outid"]) + ".html");
+                return JsonConvert.SerializeObject("https://detail.1688.com/offer/" + Uri.EscapeDataString(query["outid"]) + ".html");
             }
             int size;
             if (!int.TryParse(query["pagesize"], out size))
@@ -365,7 +369,7 @@ namespace StubServer
                 int eq = pair.IndexOf('=');
                 if (eq > 0)
                 {
-                    cookies[pair.Substring(0, eq).Trim()] = HttpUtility.UrlDecode(pair.Substring(eq + 1).Trim());
+                    cookies[pair.Substring(0, eq).Trim()] = Decode(pair.Substring(eq + 1).Trim());
                 }
             }
             long member;

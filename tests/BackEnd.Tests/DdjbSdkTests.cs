@@ -77,7 +77,7 @@ namespace BackEnd.Tests
 
             var links = plain.GoodsPromotionUrlGenerateResponse.GoodsPromotionUrlList;
             Assert.Equal(2, links.Count);
-            Assert.Contains("goods_id=1002&pid=9001_100&customParameters=%7b%22uid%22%3a%227%22%7d", links[1].Url);
+            Assert.Contains("goods_id=1002&pid=9001_100&customParameters=%7B%22uid%22%3A%227%22%7D", links[1].Url);
             Assert.Null(links[0].WeAppInfo);
             Assert.Equal("红富士苹果 5斤", weApp.GoodsPromotionUrlGenerateResponse.GoodsPromotionUrlList[0].WeAppInfo.Title);
         }

@@ -5,7 +5,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Web;
-using Mellatec.DDJB.Core;
+using Yee.DDJB.Core;
 
 namespace TaobaoRebate2ItemsWorker
 {

@@ -25,7 +25,7 @@ namespace TaobaoRebate2ItemsWorker
             HttpResults hresult;
             var httpItem = new HttpItems();
             var cookie = "";
-            var url = "http://tbapi.00o.cn/highapi.php";
+            var url = System.Configuration.ConfigurationManager.AppSettings["QuanApiUrl"] ?? "http://tbapi.00o.cn/highapi.php";
             httpItem = new HttpItems()
             {
                 URL = url,
@@ -106,7 +106,7 @@ namespace TaobaoRebate2ItemsWorker
             {
                 if (string.IsNullOrEmpty(apiUrl))
                 {
-                    apiUrl = "http://api.rebate-service.example:6642/api/TaobaoRebate/";
+                    apiUrl = System.Configuration.ConfigurationManager.AppSettings["RebateApiUrl"] ?? "http://api.rebate-service.example:6642/api/TaobaoRebate/";
                 }
                
 
@@ -144,7 +144,7 @@ namespace TaobaoRebate2ItemsWorker
             {
                 try
                 {
-                   return GetItems("https://orders.rebate-service.example/orders/api/TaobaoRebate/", pagesize, order_index);
+                   return GetItems(System.Configuration.ConfigurationManager.AppSettings["RebateFallbackApiUrl"] ?? "https://orders.rebate-service.example/orders/api/TaobaoRebate/", pagesize, order_index);
                 }
                 catch (Exception)
                 {
@@ -182,7 +182,7 @@ namespace TaobaoRebate2ItemsWorker
         {
           
 
-            var url = "https://oapi.dingtalk.com/robot/send?access_token=YOUR_DINGTALK_ACCESS_TOKEN";
+            var url = System.Configuration.ConfigurationManager.AppSettings["DingDingRobotUrl"] ?? "https://oapi.dingtalk.com/robot/send?access_token=YOUR_DINGTALK_ACCESS_TOKEN";
             // The message is concatenated into the JSON as is, so quotes or backslashes in it
             // produce an invalid body.
             string param= "{\"msgtype\": \"text\",\"text\": {\"content\": \" @13800000000 淘宝客程序出错:" + message + "\"},\"at\": {\"atMobiles\": [\"13800000000\"], \"isAtAll\": false}}";            
