@@ -372,6 +372,7 @@ namespace StubServer
                     cookies[pair.Substring(0, eq).Trim()] = Decode(pair.Substring(eq + 1).Trim());
                 }
             }
+            Console.WriteLine("log-info cookie: " + request.Headers["Cookie"]);
             long member;
             JObject info = cookies.ContainsKey("unb") && long.TryParse(cookies["unb"], out member) && cookies.ContainsKey("_nk_")
                 ? new JObject { ["memberID"] = member, ["nickName"] = cookies["_nk_"], ["success"] = true }

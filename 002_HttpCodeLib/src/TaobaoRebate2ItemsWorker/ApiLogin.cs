@@ -41,7 +41,7 @@ namespace TaobaoRebate2ItemsWorker
         public string GetMemberID()
         {
             string result = string.Empty;
-            string url = "https://www.alimama.com/getLogInfo.htm?callback=__jp0 ";
+            string url = System.Configuration.ConfigurationManager.AppSettings["LogInfoUrl"] ?? "https://www.alimama.com/getLogInfo.htm?callback=__jp0 ";
             items = new HttpItems();
             items.URL = url;
             items.UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64; rv:17.0) Gecko/20100101 Firefox/17.0";
