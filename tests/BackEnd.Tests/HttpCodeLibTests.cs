@@ -11,7 +11,7 @@ namespace BackEnd.Tests
     public class HttpCodeLibTests
     {
         [Fact]
-        public void GetHtmlSendsGetAndPostWithCookieAndReadsStatusBodyAndCookies()
+        public async Task GetHtmlSendsGetAndPostWithCookieAndReadsStatusBodyAndCookies()
         {
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:18766/");
@@ -35,7 +35,7 @@ namespace BackEnd.Tests
 
             HttpResults get = helper.GetHtml(new HttpItems { URL = "http://127.0.0.1:18766/page?q=1" });
             HttpResults post = helper.GetHtml(new HttpItems { URL = "http://127.0.0.1:18766/form", Method = "POST", Postdata = "a=1&b=二" }, ref cookie);
-            server.Wait();
+            await server;
             listener.Stop();
 
             Assert.Equal("GET|/page?q=1||", seen[0]);
