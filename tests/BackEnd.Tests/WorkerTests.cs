@@ -39,7 +39,8 @@ namespace BackEnd.Tests
 
             Assert.Contains("goods_id=1001&pid=9001_100", info.url);
             Assert.Null(failed);
-            Assert.True(Alerted("WeChatWork: 拼多多转链异常\nGoodsZsUnit 转链失败,错误消息："));
+            Assert.True(Alerted("WeChatWork: 拼多多转链异常\nGoodsZsUnit 转链失败,错误消息：第2次错误消息，错误码：pid is invalid,10005" +
+                "第1次错误消息，错误码：pid is invalid,10005第0次错误消息，错误码：pid is invalid,10005"));
         }
 
         [Fact]
@@ -63,6 +64,14 @@ namespace BackEnd.Tests
 
             Assert.Equal(new[] { "600002", "600003" }, page.Items.Select(i => i.ItemId));
             Assert.Equal("数据线", page.Items[1].Title);
+        }
+
+        [Fact]
+        public void ItemsListFallsBackWhenTheGivenHostIsDown()
+        {
+            var page = ApiUtils.GetItemsList(2, "1", "http://127.0.0.1:18767/");
+
+            Assert.Equal(new[] { "600002", "600003" }, page.Items.Select(i => i.ItemId));
         }
 
         [Fact]

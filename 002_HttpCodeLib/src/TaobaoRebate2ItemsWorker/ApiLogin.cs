@@ -64,7 +64,10 @@ namespace TaobaoRebate2ItemsWorker
                 if (this.webBrowser1.DocumentText.Contains("taobao_user_nick"))
                 {
                     timer1.Stop();
-                    ApiUtils.Access_token = JObject.Parse(this.webBrowser1.DocumentText)["access_token"].ToString();
+                    JObject o2 = JObject.Parse(this.webBrowser1.DocumentText);
+                    ApiUtils.Access_token = o2["access_token"].ToString();
+                    this.account_name = o2["taobao_user_nick"].ToString();
+                    this.DialogResult = DialogResult.OK;
                     this.Close();
                 }
             }

@@ -1,5 +1,6 @@
 using DdjbSdk.Response;
 using HttpCodeLib;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Text;
@@ -58,12 +59,12 @@ namespace TaobaoRebate2ItemsWorker
             return info;
 
         }
-        public static InfoRate GetPddUrl(string pid, string goodsid, int maxCount)
+        public static InfoRate GetPddUrl(string pid, string goodsid, int maxCount, StringBuilder str = null)
         {
             InfoRate info = null;
             try
             {
-                StringBuilder str = new StringBuilder();
+                str = str ?? new StringBuilder();
                 if (maxCount > 0)
                 {
                     var apiurl = $"https://mobile.yangkeduo.com/goods.html?goods_id={ goodsid}";
@@ -76,12 +77,12 @@ namespace TaobaoRebate2ItemsWorker
                     else
                     {
                         maxCount--;
-                        // The retry runs before the error text is appended, and each call has its
-                        // own builder, so the message thrown at maxCount 0 is always empty. With
+                        // The error text is appended before the retry, which carries the builder
+                        // on, so the message thrown at maxCount 0 holds each attempt's error. With
                         // maxCount 3, up to three failed attempts are made before giving up.
-                        info = GetPddUrl(pid, goodsid, maxCount);
                         str.Append($"第{maxCount}次错误消息，错误码：{ res.ErrorResponse.ErrorMsg}," +
                             $"{res.ErrorResponse.ErrorCode}");
+                        info = GetPddUrl(pid, goodsid, maxCount, str);
                     }
                 }
                 else
@@ -168,14 +169,14 @@ namespace TaobaoRebate2ItemsWorker
                 var param = string.Format("?pagesize={0}&order_index={1}", pagesize, order_index);
                 HttpResponseMessage response = client.GetAsync(param).Result;
 
-                // GetItems swallows its own exceptions and returns an empty response, so the
-                // fallback in GetItemsList fires only for errors thrown before this try, such as a
-                // null apiUrl.
+                // A host that is down, an error status or an unreadable body throws, so that
+                // GetItemsList tries its fallback host.
+                response.EnsureSuccessStatusCode();
                 return response.Content.ReadAsAsync<SyncTaobaoRebateGetResponse>().Result;
             }
             catch (Exception)
             {
-                return new SyncTaobaoRebateGetResponse();
+                throw;
             }
         }
         public static void DingDingErrMsg(string message)
@@ -183,9 +184,9 @@ namespace TaobaoRebate2ItemsWorker
           
 
             var url = System.Configuration.ConfigurationManager.AppSettings["DingDingRobotUrl"] ?? "https://oapi.dingtalk.com/robot/send?access_token=YOUR_DINGTALK_ACCESS_TOKEN";
-            // The message is concatenated into the JSON as is, so quotes or backslashes in it
-            // produce an invalid body.
-            string param= "{\"msgtype\": \"text\",\"text\": {\"content\": \" @13800000000 淘宝客程序出错:" + message + "\"},\"at\": {\"atMobiles\": [\"13800000000\"], \"isAtAll\": false}}";            
+            // The content is written as a JSON string, so quotes or backslashes in the message
+            // are escaped.
+            string param= "{\"msgtype\": \"text\",\"text\": {\"content\": " + JsonConvert.ToString(" @13800000000 淘宝客程序出错:" + message) + "},\"at\": {\"atMobiles\": [\"13800000000\"], \"isAtAll\": false}}";            
            
             var client = new HttpClient();
             HttpContent httpContent = new StringContent(param);
