@@ -23,7 +23,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CouponLinkForAnItemIdWithAHash()
         {
-            string html = ApiUtils.GetQuanUrlInfo(new QuanPostInofo { Access_token = "tok", Itemid = "#600002", Adzoneid = "33", Siteid = "22" });
+            string html = ApiUtils.GetQuanUrlInfo(new QuanPostInfo { Access_token = "tok", Itemid = "#600002", Adzoneid = "33", Siteid = "22" });
 
             InfoRate info = ApiUtils.GetQuanUrl(html);
 

@@ -185,7 +185,7 @@ namespace DdjbSdk.Response
         /// 商品类目ID
         /// </summary>
         [JsonProperty(PropertyName = "category_id")]
-        public long MategoryId { get; set; }
+        public long CategoryId { get; set; }
 
 
         /// <summary>

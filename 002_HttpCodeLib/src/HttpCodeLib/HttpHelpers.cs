@@ -63,9 +63,9 @@ namespace HttpCodeLib
             {
                 request.ClientCertificates.Add(X509Certificate.CreateFromCertFile(item.Certpath));
             }
-            if (item.ClentCertificate != null)
+            if (item.ClientCertificate != null)
             {
-                request.ClientCertificates.Add(item.ClentCertificate);
+                request.ClientCertificates.Add(item.ClientCertificate);
             }
             request.CookieContainer = new CookieContainer();
             if (item.CookieCollection != null)

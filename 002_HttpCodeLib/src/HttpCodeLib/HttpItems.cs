@@ -211,15 +211,15 @@ namespace HttpCodeLib
             set { _Certpath = value; }
         }
 
-        private X509Certificate _ClentCertificate;
+        private X509Certificate _ClientCertificate;
 
         /// <summary>
         /// 设置509证书集合
         /// </summary>
-        public X509Certificate ClentCertificate
+        public X509Certificate ClientCertificate
         {
-            get { return _ClentCertificate; }
-            set { _ClentCertificate = value; }
+            get { return _ClientCertificate; }
+            set { _ClientCertificate = value; }
         }
         /// <summary>
         /// 设置或获取Post参数编码,默认的为UTF-8

@@ -20,7 +20,7 @@ namespace TaobaoRebate2ItemsWorker
 
         public static string Access_token { get; set; }
 
-        public static string GetQuanUrlInfo(QuanPostInofo info)
+        public static string GetQuanUrlInfo(QuanPostInfo info)
         {
             var httpHelper = new HttpHelpers();
             HttpResults hresult;
@@ -196,7 +196,7 @@ namespace TaobaoRebate2ItemsWorker
             HttpResponseMessage response = client.PostAsync(url, httpContent).Result;
         }
     }
-    public class QuanPostInofo
+    public class QuanPostInfo
     {
         public string Access_token { get; set; }
         public string Itemid { get; set; }
