@@ -7,7 +7,7 @@ namespace HttpCodeLib
 {
     public class HttpItems
     {
-        private int _contentlength = 2147483647;
+        private int _contentlength = int.MaxValue;
         public int Contentlength
         {
             get { return _contentlength; }

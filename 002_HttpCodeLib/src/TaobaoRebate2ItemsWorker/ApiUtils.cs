@@ -24,10 +24,9 @@ namespace TaobaoRebate2ItemsWorker
         {
             var httpHelper = new HttpHelpers();
             HttpResults hresult;
-            var httpItem = new HttpItems();
             var cookie = "";
             var url = System.Configuration.ConfigurationManager.AppSettings["QuanApiUrl"] ?? "http://tbapi.00o.cn/highapi.php";
-            httpItem = new HttpItems()
+            var httpItem = new HttpItems()
             {
                 URL = url,
                 UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64; rv:17.0) Gecko/20100101 Firefox/17.0",
@@ -43,8 +42,7 @@ namespace TaobaoRebate2ItemsWorker
             httpItem.Postdata = $"item_id={info.Itemid.Replace("#","")}&adzone_id={info.Adzoneid}&platform=1&site_id={info.Siteid}&token={info.Access_token}";
 
             hresult = httpHelper.GetHtml(httpItem, ref cookie);
-            var html = hresult.Html;
-            return html;
+            return hresult.Html;
         }
         public static InfoRate GetQuanUrl(string html)
         {
@@ -120,10 +118,7 @@ namespace TaobaoRebate2ItemsWorker
                 var param = string.Format("?outid={0}", offid);
                 HttpResponseMessage response = client.GetAsync(param).Result;
                 // The body is read as a JSON string and stored as the url, not the rate.
-                var rate= response.Content.ReadAsAsync<string>().Result;
-                var info= new InfoRate() { url=rate
-               };
-                return info;
+                return new InfoRate() { url = response.Content.ReadAsAsync<string>().Result };
             }
             catch (Exception ex)
             {
